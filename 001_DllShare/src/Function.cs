@@ -10,6 +10,18 @@ using System.Runtime.CompilerServices;
 
 namespace DllShare
 {
+    public static class CFunction
+    {
+        public static string ObjectToString(object Data)
+        {
+            return Convert.ToString(Data);
+        }
+
+        public static string GetUserAppDataPath()
+        {
+            return Application.UserAppDataPath;
+        }
+    }
     internal class CGetLatestVersionData
     {
         internal string Version;
@@ -24,7 +36,7 @@ namespace DllShare
             try
             {
                 // 公開サーバから最新情報をダウンロード
-                wc.DownloadFile(CShareData.SupportWebAddress + @"\VersionCheck.txt", CFunction.GetUserAppDataPath() + @"\VersionCheck.txt");
+                wc.DownloadFile(CPassword.SupportWebAddress + @"\VersionCheck.txt", CFunction.GetUserAppDataPath() + @"\VersionCheck.txt");
             }
             catch
             {
@@ -41,7 +53,7 @@ namespace DllShare
                     while (true)
                     {
                         // アプリケーション名、バージョンを取得
-                        string Data = CDataFileCommon.CSVDataLoad(Stream);
+                        string Data = CFile.CSVDataLoad(Stream);
                         // An empty or null line ends the scan, so a blank line stops the search
                         // even if later lines name the application.
                         if (string.IsNullOrEmpty(Data) == true)

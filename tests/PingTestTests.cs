@@ -1,0 +1,61 @@
+using System.Linq;
+using System.Windows.Forms;
+using PingTest;
+using Xunit;
+
+namespace Tests
+{
+    public class PingTestTests
+    {
+        [Fact]
+        public void PingScanListsEveryHostOfTheRange()
+        {
+            Ui.Run(() =>
+            {
+                using (CMainForm Form = new CMainForm())
+                {
+                    Form.Show();
+                    Form.Controls["TB_IPアドレス1"].Text = "127";
+                    Form.Controls["TB_IPアドレス2"].Text = "0";
+                    Form.Controls["TB_IPアドレス3"].Text = "0";
+                    ((Button)Form.Controls["B_テスト"]).PerformClick();
+                    DataGridView Grid = (DataGridView)Form.Controls["DGB_PING結果"];
+                    Ui.PumpUntil(() => Grid.Rows.Count == 256);
+
+                    Assert.Equal(256, Grid.Rows.Count);
+                    Assert.Equal("127.0.0.0", Grid.Rows[0].Cells[0].Value);
+                    Assert.Equal("127.0.0.255", Grid.Rows[255].Cells[0].Value);
+                    Assert.All(Grid.Rows.Cast<DataGridViewRow>(), Row => Assert.Equal("○", Row.Cells[1].Value));
+                }
+            });
+        }
+
+        [Fact]
+        public void VersionDialogShowsTheMailButtonImage()
+        {
+            Ui.Run(() =>
+            {
+                using (Cバージョン情報 Box = new Cバージョン情報())
+                {
+                    Box.Show();
+                    Assert.Equal("Ping Test Ver. 1.21", Box.Controls["L_Version"].Text);
+                    Assert.NotNull(((Button)Box.Controls["B_TxMail"]).Image);
+                }
+            });
+        }
+
+        [Fact]
+        public void ExitMenuClosesTheMainWindow()
+        {
+            Ui.Run(() =>
+            {
+                CMainForm Form = new CMainForm();
+                Form.Show();
+                MenuItem Exit = Form.Menu.MenuItems[0].MenuItems[0];
+                Assert.Equal("アプリケーションの終了", Exit.Text);
+                Exit.PerformClick();
+                Assert.True(Form.IsDisposed);
+            });
+        }
+    }
+}
