@@ -14,32 +14,38 @@ namespace Tests
             string Dir = Ui.NewTempDir();
             Directory.CreateDirectory(Dir + "\\one");
             Directory.CreateDirectory(Dir + "\\two");
-            TreeView Tree = new TreeView();
-            CTreeNodeEx Node = new CTreeNodeEx(Dir);
-            Tree.Nodes.Add(Node);
+            Ui.Run(() =>
+            {
+                TreeView Tree = new TreeView();
+                CTreeNodeEx Node = new CTreeNodeEx(Dir);
+                Tree.Nodes.Add(Node);
 
-            Node.ChildNodeSet(false);
-            Node.ChildNodeSet(false);
+                Node.ChildNodeSet(false);
+                Node.ChildNodeSet(false);
 
-            Assert.Equal(2, Node.Nodes.Count);
-            Assert.Equal(new[] { Dir }, Node.GetDirList());
+                Assert.Equal(2, Node.Nodes.Count);
+                Assert.Equal(new[] { Dir }, Node.GetDirList());
+            });
         }
 
         [Fact]
         public void DriveLabelsBecomeRealPaths()
         {
-            TreeView Tree = new TreeView();
-            CTreeNodeEx MyComputer = new CTreeNodeEx("マイコンピュータ");
-            CTreeNodeEx Drive = new CTreeNodeEx("Data (C:)");
-            CTreeNodeEx Users = new CTreeNodeEx("Users");
-            Tree.Nodes.Add(MyComputer);
-            MyComputer.Nodes.Add(Drive);
-            Drive.Nodes.Add(Users);
+            Ui.Run(() =>
+            {
+                TreeView Tree = new TreeView();
+                CTreeNodeEx MyComputer = new CTreeNodeEx("マイコンピュータ");
+                CTreeNodeEx Drive = new CTreeNodeEx("Data (C:)");
+                CTreeNodeEx Users = new CTreeNodeEx("Users");
+                Tree.Nodes.Add(MyComputer);
+                MyComputer.Nodes.Add(Drive);
+                Drive.Nodes.Add(Users);
 
-            Assert.Equal("C:\\Users", Users.GetFullPath());
-            Assert.Equal("C:\\", Drive.GetFullPath());
-            Assert.True(CTreeNodeEx.ContainsNode(MyComputer, Users));
-            Assert.False(CTreeNodeEx.ContainsNode(Users, Users));
+                Assert.Equal("C:\\Users", Users.GetFullPath());
+                Assert.Equal("C:\\", Drive.GetFullPath());
+                Assert.True(CTreeNodeEx.ContainsNode(MyComputer, Users));
+                Assert.False(CTreeNodeEx.ContainsNode(Users, Users));
+            });
         }
 
         [Fact]
