@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -86,6 +87,43 @@ namespace Tests
                     Assert.Equal(1, Grid.Rows.Count);
                 }
             });
+        }
+
+        [Fact]
+        public void DeleteKeepsOnlyTheRowsOfFilesThatStay()
+        {
+            File.WriteAllText(Dir + "\\ab1", "1");
+            File.WriteAllText(Dir + "\\ab2", "2");
+            Assert.Equal(0, Chattr("+i", Path.Combine(Dir, "ab1")));
+            try
+            {
+                Ui.Run(() =>
+                {
+                    using (CFileSearch Dialog = new CFileSearch(this, new List<string> { Dir }, SystemData))
+                    {
+                        DataGridView Grid = Search(Dialog, "ab");
+                        Select(Grid, 0, 1);
+                        Grid.ContextMenuStrip.Items["削除ToolStripMenuItem"].PerformClick();
+
+                        Assert.Equal(new[] { "ab1" }, Grid.Rows.Cast<DataGridViewRow>().Select(Row => (string)Row.Cells["C_ファイル名"].Value));
+                        Assert.False(File.Exists(Dir + "\\ab2"));
+                    }
+                });
+            }
+            finally
+            {
+                Chattr("-i", Path.Combine(Dir, "ab1"));
+            }
+        }
+
+        // An immutable file cannot be deleted, even by root.
+        private static int Chattr(string Flag, string Name)
+        {
+            using (Process Command = Process.Start("chattr", Flag + " " + Name))
+            {
+                Command.WaitForExit();
+                return Command.ExitCode;
+            }
         }
 
         [Fact]

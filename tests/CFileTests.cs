@@ -42,6 +42,7 @@ namespace Tests
             Assert.Equal("100001 KB", CFile.GetSizeString(100000000));
             Assert.Equal("101 MB", CFile.GetSizeString(100000001));
             Assert.True(CFile.CheckRecycle("C:\\$RECYCLE.BIN\\x"));
+            Assert.True(CFile.CheckRecycle("C:\\$Recycle.Bin\\x"));
             Assert.False(CFile.CheckRecycle("C:\\Users"));
         }
 
@@ -91,6 +92,12 @@ namespace Tests
             Assert.Equal("", CFile.CSVDataLoad(Csv));
             Assert.Equal("last", CFile.CSVDataLoad(Csv));
             Assert.Null(CFile.CSVDataLoad(Csv));
+
+            MemoryStream Tail = new MemoryStream(new byte[] { (byte)'a', 0xFF, (byte)'b' });
+            string Last = CFile.CSVDataLoad(Tail);
+            Assert.StartsWith("a", Last);
+            Assert.EndsWith("b", Last);
+            Assert.Null(CFile.CSVDataLoad(Tail));
         }
 
         [Fact]

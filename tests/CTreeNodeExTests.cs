@@ -45,6 +45,10 @@ namespace Tests
                 Assert.Equal("C:\\", Drive.GetFullPath());
                 Assert.True(CTreeNodeEx.ContainsNode(MyComputer, Users));
                 Assert.False(CTreeNodeEx.ContainsNode(Users, Users));
+
+                TreeNodeEx Root = new TreeNodeEx("マイコンピュータ");
+                Tree.Nodes.Add(Root);
+                Assert.Equal("マイコンピュータ", Root.GetFullPath());
             });
         }
 

@@ -129,7 +129,7 @@ namespace DllShare
 
 		public static bool CheckRecycle( string TargetDir )
 		{
-			return TargetDir.Contains( "\\$RECYCLE" );
+			return TargetDir.IndexOf( "\\$RECYCLE", StringComparison.OrdinalIgnoreCase ) >= 0;
 		}
 
 		public static string GetSizeString(long Size)
@@ -225,7 +225,7 @@ namespace DllShare
 		public static string CSVDataLoad( Stream CSVFile)
 		{
 			int	i = 0;
-			byte b;
+			int b;
 
 			//	"1行読み"（"ここまで"）
 			byte[] line = new Byte[1000];
@@ -235,7 +235,7 @@ namespace DllShare
 				while (true)
 				{
 					// 読み取り
-					b = (byte)CSVFile.ReadByte();
+					b = CSVFile.ReadByte();
 
 					//  CRは無視
 					if (b == '\x0d') continue;
@@ -243,10 +243,14 @@ namespace DllShare
 					// LFで終了
 					if (b == '\x0a') break;
 
-					//  EOF？
-					if (b == 255)   return null;
+					//  EOF？（改行のない最終行はそのまま返す）
+					if (b < 0)
+					{
+						if (i == 0) return null;
+						break;
+					}
 
-					line[i] = b;
+					line[i] = (byte)b;
 					i++;
 
 					// 文字数でチェック

@@ -223,6 +223,11 @@ namespace DllShare
                         // キャンセル時の処理
                         Console.WriteLine("削除がキャンセルされました:" + ex.Message);
                     }
+                    catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
+                    {
+                        // 使用中や権限がないなどで削除できない場合は、その行を残す
+                        Console.WriteLine("削除できません:" + ex.Message);
+                    }
                 }
                 foreach (DataGridViewRow DGVR in DelRowList)
                 {

@@ -14,7 +14,7 @@ namespace DllShare
 				// FileMode.Create truncates an existing file of the same name.
 				using (FileStream fs = new FileStream(FileName, FileMode.Create, FileAccess.Write))
 				{
-					Picture.CopyTo(fs, (int)Picture.Length);
+					Picture.CopyTo(fs);
 				}
 			}
 		}

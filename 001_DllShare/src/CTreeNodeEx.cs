@@ -81,13 +81,13 @@ namespace DllShare
                 // の間に( が入っている場合があるので
                 // 次の「:)を探して
                 // なければエラーにはならないで=-1 が戻り値
-                int i1 = sFile.IndexOf("(");
                 int Colon = sFile.IndexOf(":)");
+                int i1 = Colon - 2;
                 if (i1 > 0)
                 {
-                    // Only a "(" sitting exactly two characters before ":)" counts as the drive
-                    // part, so a label that itself contains "(" is not taken for the drive letter.
-                    if (i1 + 2 == Colon)
+                    // Only the "(" sitting exactly two characters before ":)" counts as the drive
+                    // part, so a label that itself contains "(" still gives its drive letter.
+                    if (sFile[i1] == '(')
                     {
                         // Rebuilds a real path from the drive letter and the rest, e.g. "Data
                         // (C:)\Users" becomes "C:\Users"; a drive node alone gives "C:\".

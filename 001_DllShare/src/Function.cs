@@ -32,7 +32,7 @@ namespace DllShare
         static public CGetLatestVersionData GetLatestVersion(string AppName)
         {
             CGetLatestVersionData Result = new();
-            System.Net.WebClient wc = new();
+            using System.Net.WebClient wc = new();
             try
             {
                 // 公開サーバから最新情報をダウンロード

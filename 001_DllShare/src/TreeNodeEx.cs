@@ -50,14 +50,15 @@ namespace DllShare
 
 			// The 8-character root label plus one separator is 9 characters, which Substring(9)
 			// drops.
-			if (path.IndexOf("マイコンピュータ") == 0) {
+			// The root node alone is returned as it is.
+			if (path.IndexOf("マイコンピュータ") == 0 && path.Length > 8) {
 				path = path.Substring(9);
 
-				int i = path.IndexOf("(");
 				int j = path.IndexOf(":)");
+				int i = j - 2;
 				// This requires "(" followed by a drive letter and ":)", e.g. "Disk (C:)" gives
-				// "C:\".
-				if (i > 0 && i + 2 == j) {
+				// "C:\"; a "(" earlier in the label does not count.
+				if (i > 0 && path[i] == '(') {
 					path = path.Substring(i + 1, 2) + "\\" + path.Substring(j + 2);
 				}
 			}
