@@ -18,9 +18,11 @@ namespace Tests
                     Form.Controls["TB_IPアドレス1"].Text = "127";
                     Form.Controls["TB_IPアドレス2"].Text = "0";
                     Form.Controls["TB_IPアドレス3"].Text = "0";
-                    ((Button)Form.Controls["B_テスト"]).PerformClick();
+                    Button B_テスト = (Button)Form.Controls["B_テスト"];
+                    B_テスト.PerformClick();
+                    B_テスト.PerformClick();
                     DataGridView Grid = (DataGridView)Form.Controls["DGB_PING結果"];
-                    Ui.PumpUntil(() => Grid.Rows.Count == 256);
+                    Ui.PumpUntil(() => B_テスト.Enabled);
 
                     // Every host once; Mono's event queue can hand a burst of reports over out of order.
                     Assert.Equal(Enumerable.Range(0, 256).Select(Host => "127.0.0." + Host),

@@ -39,8 +39,9 @@ namespace PingTest
 		{
 			IPAddressU = TB_IPアドレス1.Text + "." + TB_IPアドレス2.Text + "." + TB_IPアドレス3.Text + ".";
 			DGB_PING結果.Rows.Clear();
-			// A new worker is created on every click, so pressing the button again while a scan
-			// runs starts a second scan alongside the first.
+			// A new worker is created on every click; the button stays disabled until
+			// RunWorkerCompleted, so a second scan never runs alongside the first.
+			B_テスト.Enabled = false;
 			BKW_Connection = new BackgroundWorker();
 			BKW_Connection.WorkerSupportsCancellation = true;
 			BKW_Connection.WorkerReportsProgress = true;
@@ -74,11 +75,11 @@ namespace PingTest
 						StringT = "☓";
 						}
 					}
-				catch
+				catch (Exception ex)
 					{
 					// Any exception from the ping ends the whole scan here; rows already reported
-					// stay in the grid.
-					MessageBox.Show("IPアドレスの指定が不正です。");
+					// stay in the grid. The reason is shown under the message.
+					MessageBox.Show("IPアドレスの指定が不正です。\n" + ex.Message);
 					return;
 					}
 				// The host number travels as the progress value, and the result mark travels as
@@ -96,14 +97,15 @@ namespace PingTest
 
 		private void BKW_Connection_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
-
+			B_テスト.Enabled = true;
 		}
 
 		private void MI_バージョン情報_Click(object sender, EventArgs e)
 		{
-		var Box = new Cバージョン情報();
-
-			Box.ShowDialog();
+			using (var Box = new Cバージョン情報())
+			{
+				Box.ShowDialog();
+			}
 		}
 
 		private void MI_アプリケーションの終了_Click(object sender, EventArgs e)
