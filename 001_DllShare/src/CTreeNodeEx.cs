@@ -82,16 +82,16 @@ namespace DllShare
                 // 次の「:)を探して
                 // なければエラーにはならないで=-1 が戻り値
                 int Colon = sFile.IndexOf(":)");
-                int i1 = Colon - 2;
-                if (i1 > 0)
+                int Paren = Colon - 2;
+                if (Paren > 0)
                 {
                     // Only the "(" sitting exactly two characters before ":)" counts as the drive
                     // part, so a label that itself contains "(" still gives its drive letter.
-                    if (sFile[i1] == '(')
+                    if (sFile[Paren] == '(')
                     {
                         // Rebuilds a real path from the drive letter and the rest, e.g. "Data
                         // (C:)\Users" becomes "C:\Users"; a drive node alone gives "C:\".
-                        sFile = sFile.Substring(i1 + 1, 2) + "\\" + sFile.Substring(Colon + 2).TrimStart('\\');
+                        sFile = sFile.Substring(Paren + 1, 2) + "\\" + sFile.Substring(Colon + 2).TrimStart('\\');
                     }
                 }
             }
@@ -104,26 +104,26 @@ namespace DllShare
             {
                 try
                 {
-                    string str1 = this.GetFullPath();
-                    if (Directory.Exists(str1))
+                    string sPath = this.GetFullPath();
+                    if (Directory.Exists(sPath))
                     {
-                        IEnumerable<string> dirs = Directory.EnumerateDirectories(str1);
+                        IEnumerable<string> dirs = Directory.EnumerateDirectories(sPath);
                         // Clearing before adding keeps placeholder or earlier children from being
                         // duplicated.
                         this.Nodes.Clear();
-                        foreach (string text1 in dirs)
+                        foreach (string sDir in dirs)
                         {
-                            if (!CFile.CheckRecycle(text1))
+                            if (!CFile.CheckRecycle(sDir))
                             {
-                                DirectoryInfo info1 = new DirectoryInfo(text1);
+                                DirectoryInfo DirInfo = new DirectoryInfo(sDir);
                                 // System folders are skipped unless ViewSystemDir is true.
-                                if ((ViewSystemDir || ((info1.Attributes & FileAttributes.System) != FileAttributes.System)))
+                                if ((ViewSystemDir || ((DirInfo.Attributes & FileAttributes.System) != FileAttributes.System)))
                                 {
                                     // Children hold only the folder name, because GetFullPath
                                     // rebuilds the full path from the node's FullPath.
-                                    string text2 = text1.Substring(str1.Length);
-                                    text2 = text2.TrimStart('\\');
-                                    this.Nodes.Add(new CTreeNodeEx(text2));
+                                    string sName = sDir.Substring(sPath.Length);
+                                    sName = sName.TrimStart('\\');
+                                    this.Nodes.Add(new CTreeNodeEx(sName));
                                 }
                             }
                         }
