@@ -1,12 +1,5 @@
-using Microsoft.VisualBasic;
 using System;
 using System.Windows.Forms;
-using System.IO;
-using static System.Windows.Forms.VisualStyles.VisualStyleElement.StartPanel;
-using Microsoft.VisualBasic.FileIO;
-using static System.Windows.Forms.LinkLabel;
-using System.Security.Cryptography;
-using System.Runtime.CompilerServices;
 
 namespace DllShare
 {
