@@ -66,7 +66,7 @@ namespace DllShare
 				using( FileStream fileStream = new FileStream(FileName, FileMode.Open, FileAccess.Read) )
 				{
 					CBuffer buffer = new CBuffer((int)fileStream.Length);
-					int r = fileStream.Read(buffer.GetBuffer(), 0, (int)fileStream.Length );
+					fileStream.Read(buffer.GetBuffer(), 0, (int)fileStream.Length );
 					return buffer;
 				}
 			}catch

@@ -92,7 +92,7 @@ namespace PingTest
 		{
 			// Rebuilds the address from the shared prefix, so the prefix must not change while a
 			// scan is running.
-			DGB_PING結果.Rows.Add(IPAddressU + e.ProgressPercentage.ToString(), (string)e.UserState);
+			DGB_PING結果.Rows.Add(IPAddressU + e.ProgressPercentage.ToString(), e.UserState);
 		}
 
 		private void BKW_Connection_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
